@@ -1,6 +1,6 @@
-// The example player: plays the Unity player's part so the menu runs here. It sets the screen size
-// (1920x1080, or the two numbers given), makes the menu as the scene would, calls Start(), then
-// runs one frame per line of standard input: "esc" presses Escape, "click X Y" clicks at pixel
+// The example player: plays the Unity player's part so the menu runs here. It makes the menu as the
+// scene would, sets the screen size (1920x1080, or the two numbers given), calls Awake() and
+// Start(), then runs one frame per line of standard input: "esc" presses Escape, "click X Y" clicks at pixel
 // X, Y from the top left, anything else is a frame with no input. It stops when the menu quits.
 using System;
 using System.Globalization;
@@ -18,14 +18,15 @@ public static class Player
 
     public static mainmenu Start(int width, int height)
     {
+        var menu = new mainmenu { MenuAudio = new GameObject("MenuAudio") };
         Screen.width = width;
         Screen.height = height;
         PlayerPrefs.Load();
-        var menu = new mainmenu { MenuAudio = new GameObject("MenuAudio") };
         // What the scene's inspector gives: a style for each public GUIStyle field.
         foreach (var field in typeof(mainmenu).GetFields())
             if (field.FieldType == typeof(GUIStyle))
                 field.SetValue(menu, new GUIStyle());
+        menu.Awake();
         menu.Start();
         return menu;
     }

@@ -30,7 +30,7 @@ public class mainmenu : MonoBehaviour
 	/// All layout is scaled from the screen size read here. A later change in screen size does not
 	/// move the buttons.
 	/// </summary>
-	public mainmenu()
+	public virtual void Awake()
 	{
 		SW = Screen.width;
 		SH = Screen.height;

@@ -44,6 +44,9 @@ public class MainMenuTests
             "button PlayBtn x=691.2 y=540 w=614.4 h=194.4",
             "button MoreBtn x=96 y=788.4 w=249.6 h=140.4",
             "button RateBtn x=403.2 y=788.4 w=249.6 h=140.4", ""), Frames("click 5 5"));
+
+        menu = Player.Start(1280, 720);
+        Assert.Contains("draw GameTitle x=192 y=72 w=896 h=216", Frames(""));
     }
 
     [Fact]
