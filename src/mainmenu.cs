@@ -70,8 +70,8 @@ public class mainmenu : MonoBehaviour
     public virtual void Update()
     {
 
-        // -1 keeps the screen from dimming or sleeping while the menu is open.
-        Screen.sleepTimeout = -1;
+        // Keeps the screen from dimming or sleeping while the menu is open.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         if (Input.GetKeyDown(KeyCode.Escape))
         {
             // Escape toggles the flag, so a second press closes the quit dialog. The flag is

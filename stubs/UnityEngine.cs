@@ -82,6 +82,11 @@ namespace UnityEngine
         public static int width, height, sleepTimeout;
     }
 
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+    }
+
     public enum KeyCode { None, Escape }
 
     public static class Input
